@@ -1,0 +1,7 @@
+using Xunit;
+
+public class Play {
+	[Fact]
+	public void Builds () {
+	}
+}
