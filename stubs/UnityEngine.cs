@@ -59,7 +59,12 @@ namespace UnityEngine {
 	/// the characters typed this frame.</summary>
 	public static class Input {
 		public static Vector3 mousePosition;
-		public static bool mouseHeld;
+		static bool held;
+		/// <summary>Pressing it (false to true) counts as a press on the next frame.</summary>
+		public static bool mouseHeld {
+			get => held;
+			set { mousePressed |= value && !held; held = value; }
+		}
 		internal static bool mousePressed;
 		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		public static string inputString = "";
@@ -267,7 +272,6 @@ namespace UnityEngine {
 		static readonly List<string> levels = new List<string>();
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
 		internal static string pending;
-		static bool wasHeld;
 
 		public static void AddScene (string name, Action build) {
 			if (!levels.Contains(name))
@@ -296,8 +300,6 @@ namespace UnityEngine {
 					r.velocity.y -= 9.81f * Time.deltaTime;
 				r.transform.position = r.transform.position + r.velocity * Time.deltaTime;
 			}
-			Input.mousePressed = Input.mouseHeld && !wasHeld;
-			wasHeld = Input.mouseHeld;
 			RaycastHit hit;
 			if (Input.mousePressed && Camera.main && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
 				Send(hit.collider.gameObject, "OnMouseDown");
@@ -331,6 +333,7 @@ namespace UnityEngine {
 			foreach (GameObject o in objects.Where(o => o.dieAt <= Time.time).ToList())
 				Remove(o);
 			Input.inputString = "";
+			Input.mousePressed = false;
 			if (pending != null)
 				Load();
 		}
