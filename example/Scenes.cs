@@ -109,6 +109,7 @@ public static class Scenes {
 		ranking.over = rank;
 		ranking.nameGuide = Make("NameGuide", 0, -1.5f, 0, rank);
 		ranking.Commit = Button("Commit", 1.5f, -2, 0, rank);
+		ranking.Commit.AddComponent<commitButton>().nameGuide = ranking.nameGuide;
 		ranking.nameGuide.SetActive(false);
 		ranking.Commit.SetActive(false);
 		rank.SetActive(false);
