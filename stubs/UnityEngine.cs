@@ -348,8 +348,8 @@ namespace UnityEngine {
 			Action build = builders[pending];
 			pending = null;
 			build();
-			Each("Awake");
-			Each("OnEnable");
+			Each("Awake", false);
+			Each("OnEnable", false);
 		}
 
 		static void Remove (GameObject go) {
@@ -375,9 +375,10 @@ namespace UnityEngine {
 
 		static bool Alive (MonoBehaviour b) => b && b.gameObject.activeInHierarchy;
 
-		static void Each (string message) {
+		/// <summary>Sends the message to the active behaviours that have started, or to those that have not.</summary>
+		static void Each (string message, bool started = true) {
 			foreach (MonoBehaviour b in Active<MonoBehaviour>())
-				if (Alive(b))
+				if (Alive(b) && b.started == started)
 					Call(b, message);
 		}
 
