@@ -169,8 +169,10 @@ public class Jobs : Play {
 		Assert.Equal(CameraMove.cameraPos.x + 8, present.transform.position.x, 1);
 		Run("frames 1");
 		float y = present.transform.position.y;
-		Run("frames 120");
-		Assert.Equal(y - 1, present.transform.position.y, 2);
+		Run("frames 240");
+		Assert.Equal(y - 2, present.transform.position.y, 2);
+		Run("frames 30");
+		Assert.Equal(y - 1.75f, present.transform.position.y, 2);
 		present.transform.position = PlayerPos();
 		Run("frames 1");
 		Assert.Equal(1, Player.statue);
