@@ -8,7 +8,7 @@ using Xunit;
 
 /// <summary>Plays the example's scenes through its own commands, as a player would, each test as a new run
 /// of the game with a PlayerPrefs file of its own, once the last test's scene has gone.</summary>
-public abstract class Play {
+public abstract class Play : IDisposable {
 	static readonly string[] Spawners = { "smallCloudFactory", "blackCloud1Factory", "blackCloud2Factory", "fogCloudFactory", "giftfactory" };
 
 	protected Play () {
@@ -20,6 +20,8 @@ public abstract class Play {
 		Time.timeScale = 1;
 		Input.keys.Clear();
 	}
+
+	public void Dispose () => File.Delete(PlayerPrefs.path);
 
 	/// <summary>Loads a scene and runs its first frame; in the game the spawners not named stay off, so that
 	/// no cloud or present comes by chance.</summary>
