@@ -7,21 +7,23 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Plays the example's scenes through its own commands, as a player would, each test as a new run
-/// of the game with a PlayerPrefs file of its own, once the last test's scene has gone.</summary>
+/// of the game with a PlayerPrefs file of its own, which goes with the test's scene.</summary>
 public abstract class Play : IDisposable {
 	static readonly string[] Spawners = { "smallCloudFactory", "blackCloud1Factory", "blackCloud2Factory", "fogCloudFactory", "giftfactory" };
 
 	protected Play () {
 		Scenes.Register();
-		Application.LoadLevel("menu");
-		Engine.Frame();
 		PlayerPrefs.path = Path.GetTempFileName();
 		MusicManager.MusicONOFF = true;
 		Time.timeScale = 1;
 		Input.keys.Clear();
 	}
 
-	public void Dispose () => File.Delete(PlayerPrefs.path);
+	public void Dispose () {
+		Application.LoadLevel("menu");
+		Engine.Frame();
+		File.Delete(PlayerPrefs.path);
+	}
 
 	/// <summary>Loads a scene and runs its first frame; in the game the spawners not named stay off, so that
 	/// no cloud or present comes by chance.</summary>
