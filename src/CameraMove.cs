@@ -6,12 +6,12 @@ public class CameraMove : MonoBehaviour {
 	/// Static so clouds, gifts and factories read it without references; 0 while the camera follows
 	/// the flight, the only state in which they act.
 	/// </summary>
-	public static int statue;
+	public static int state;
 	private float speed;
 	// Use this for initialization
 	void Start () {
 		speed = 3.0f;
-		statue = 0;
+		state = 0;
 		cameraPos = transform.position;
 	}
 	
@@ -20,7 +20,7 @@ public class CameraMove : MonoBehaviour {
 		// The first mouse press in the game starts the flight that move.Start leaves waiting.
 		if(Input.GetMouseButtonDown(0)&&move.isclick==false){
 			move.isclick = true;
-			move.statue = 0;
+			move.state = 0;
 		}
 		// Moves right while flying, carrying the Player, its child; stops once the Player fails.
 		if(move.isclick&&!move.isfailed){

@@ -7,12 +7,12 @@ public class Player : MonoBehaviour {
 	/// Static so gift, cloud and drop scripts read it without references; reset here on every scene
 	/// start.
 	/// </summary>
-	public static int statue;//statue==0,表示还没有吃到大礼物。statue==1,表示吃到大礼物，为食欲正酣。
+	public static int state;//state==0,表示还没有吃到大礼物。state==1,表示吃到大礼物，为食欲正酣。
 	// Use this for initialization
 	void Start () {
 		GetScore.score = 0;
 		x=0;
-		statue = 0;
+		state = 0;
 	}
 	
 	// Update is called once per frame

@@ -21,8 +21,8 @@ public class blackCloud1 : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other) {
-		// Only kills while CameraMove.statue is 0; other states pass through.
-		if (other.gameObject.tag.Equals("Player")&& CameraMove.statue == 0) {
+		// Only kills while CameraMove.state is 0; other states pass through.
+		if (other.gameObject.tag.Equals("Player")&& CameraMove.state == 0) {
 		        // Set first so factories stop spawning and drops stop once the player dies.
 		        move.isfailed = true;
 				MusicManager.Instance.playdiemusic ();

@@ -21,8 +21,8 @@ public class blackCloud2 : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other) {
-		// Deaths only count while CameraMove.statue is 0.
-		if (other.gameObject.tag.Equals("Player")&& CameraMove.statue == 0) {
+		// Deaths only count while CameraMove.state is 0.
+		if (other.gameObject.tag.Equals("Player")&& CameraMove.state == 0) {
 				move.isfailed = true;
 				MusicManager.Instance.playdiemusic ();
 				temp=Instantiate(deerDie1) as GameObject;

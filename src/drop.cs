@@ -38,19 +38,19 @@ public class drop : MonoBehaviour {
         // Drops need a live player and move.isclick; both flags are owned by move.
         if (!move.isfailed && move.isclick)
 		{
-			// Small gift in normal state, big gift while Player.statue is 1.
-			if(Player.statue == 0){
+			// Small gift in normal state, big gift while Player.state is 1.
+			if(Player.state == 0){
 			temp=Instantiate(gift) as GameObject;
 			temp.transform.position = new Vector3(Player.Pos.x, Player.Pos.y, -1f);
 			// This object is the landing target, so MoveLine arcs each gift to it.
 			temp.gameObject.GetComponent<MoveLine>().target = this.gameObject;
                 }
-            if(Player.statue == 1){
+            if(Player.state == 1){
                 temp = Instantiate(gift2) as GameObject;
                 temp.transform.position = new Vector3(Player.Pos.x, Player.Pos.y, -1f);
                 temp.gameObject.GetComponent<MoveLine>().target = this.gameObject;
                 // Each big-gift drop starts another 10-second timer; the earliest to finish resets
-                // statue for all.
+                // state for all.
                 StartCoroutine("wait");
 			}
 			}
@@ -92,7 +92,7 @@ public class drop : MonoBehaviour {
        
             // Timer runs on scaled time, so pausing stretches it.
             yield return new WaitForSeconds(10);
-            Player.statue = 0;//时间到了，Player状态变回0。
+            Player.state = 0;//时间到了，Player状态变回0。
         
     }
 }

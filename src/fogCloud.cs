@@ -37,7 +37,7 @@ public class fogCloud : MonoBehaviour {
     }
     void OnTriggerEnter(Collider other) {
 		
-		if (other.gameObject.tag.Equals("Player") && !ishave && CameraMove.statue == 0) {
+		if (other.gameObject.tag.Equals("Player") && !ishave && CameraMove.state == 0) {
             
             ishave = true;
             temp=Instantiate(Fog) as GameObject;

@@ -19,7 +19,7 @@ public class giftfly : MonoBehaviour {
     
 		if (other.gameObject.tag.Equals("Player")) {
             // Starts the big-gift state; drop resets it ten seconds after a big drop.
-            Player.statue = 1;
+            Player.state = 1;
             Destroy(gameObject);
 			}
 	}

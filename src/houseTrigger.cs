@@ -16,7 +16,7 @@ public class houseTrigger : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other) {
-		// Unlike clouds, houses kill regardless of CameraMove.statue.
+		// Unlike clouds, houses kill regardless of CameraMove.state.
 		if (other.gameObject.tag.Equals("Player")) {
 				move.isfailed = true;
 				//========播放碰撞预制体========

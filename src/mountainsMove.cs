@@ -16,7 +16,7 @@ public class mountainsMove : MonoBehaviour {
 		{
 			// Scenery scrolls only in the flying states 0 and 1, not during the pre-start value
 			// -1.
-			if(move.statue==0||move.statue==1){
+			if(move.state==0||move.state==1){
 		gameObject.transform.Translate(Vector3.right * Time.deltaTime * speed);}
 		// Leapfrog loop: a panel more than 24 units behind the camera jumps 22.6 units past the
 		// other panel.

@@ -6,7 +6,7 @@ public class move : MonoBehaviour {
 	private float speed1;
 	private float speed2;
 	private float speed3;
-	public static int statue;
+	public static int state;
 	public static bool isfailed;
 	public GameObject Player;
 	public GameObject ice;
@@ -18,7 +18,7 @@ public class move : MonoBehaviour {
 		speed3 = 4.5f;
 		// -1 matches neither flying branch below, so nothing moves until a cloud or other code
 		// sets a state.
-		statue = -1;
+		state = -1;
 		canMove = true;
 		isfailed = false;
 		isclick = false;
@@ -27,26 +27,26 @@ public class move : MonoBehaviour {
 	void Update () {
 		
 		// Player input and sinking apply only after the click flag is set and while
-		// CameraMove.statue is 0.
-		if(Player&&isclick&&CameraMove.statue==0)
+		// CameraMove.state is 0.
+		if(Player&&isclick&&CameraMove.state==0)
 		{
-			if(statue==0){
+			if(state==0){
 				Player.gameObject.transform.Translate(Vector3.down * Time.deltaTime * speed2);}
-			if(statue==1){
+			if(state==1){
 				Player.gameObject.transform.Translate(Vector3.down * Time.deltaTime * speed3);
-				// While statue stays 1, a new wait coroutine starts every frame; the first to
-				// finish resets statue to 0.
+				// While state stays 1, a new wait coroutine starts every frame; the first to
+				// finish resets state to 0.
 				ice.gameObject.SetActive(true);  StartCoroutine("wait"); }
 			Player.gameObject.transform.rotation = new Quaternion(0, 0, 0, 1);
 			if (Input.GetKey(KeyCode.W)&&canMove)
 			{
-					if(statue==0||statue==1){
+					if(state==0||state==1){
 						Player.gameObject.transform.Translate(Vector3.up * Time.deltaTime * speed1);
 					}
 			}
 			if(Input.GetMouseButton(0)&&canMove)
 			{
-				if(statue==0||statue==1){
+				if(state==0||state==1){
 					Player.gameObject.transform.Translate(Vector3.up * Time.deltaTime * speed1);
 				}
 			}
@@ -73,7 +73,7 @@ public class move : MonoBehaviour {
 	}
 	IEnumerator wait(){
 		yield return new WaitForSeconds (2);
-		statue = 0;
+		state = 0;
 		if(ice){
 			ice.gameObject.SetActive(false);
 		}

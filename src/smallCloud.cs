@@ -18,18 +18,18 @@ public class smallCloud : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other) {
-		if (other.gameObject.tag.Equals("Player")&&CameraMove.statue==0)
+		if (other.gameObject.tag.Equals("Player")&&CameraMove.state==0)
 		{       
-						move.statue = 1;
+						move.state = 1;
 				}                  
 		}
 	/// <summary>
-	/// Re-applying every touching frame keeps the player slowed after wait resets statue.
+	/// Re-applying every touching frame keeps the player slowed after wait resets state.
 	/// </summary>
 	void OnTriggerStay(Collider other) {
-		if (other.gameObject.tag.Equals("Player")&&CameraMove.statue==0)
+		if (other.gameObject.tag.Equals("Player")&&CameraMove.state==0)
 		{       
-			move.statue = 1;
+			move.state = 1;
 		}
 	}
 	

@@ -103,7 +103,7 @@ public class Jobs : Play {
 		Assert.InRange(PlayerPos().y, y - 0.8f, y - 0.7f);
 		Run("frames 125");
 		Assert.Null(Find("ice"));
-		Assert.Equal(0, move.statue);
+		Assert.Equal(0, move.state);
 	}
 
 	[Theory]
@@ -175,7 +175,7 @@ public class Jobs : Play {
 		Assert.Equal(y - 1.75f, present.transform.position.y, 2);
 		present.transform.position = PlayerPos();
 		Run("frames 1");
-		Assert.Equal(1, Player.statue);
+		Assert.Equal(1, Player.state);
 		Assert.True(present == null);
 	}
 

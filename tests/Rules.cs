@@ -60,9 +60,9 @@ public class Rules : Play {
 		Assert.Equal(10, drop.score);
 		Assert.Equal(0.05f, Find("Bar").GetComponent<tk2dClippedSprite>().ClipRect.width, 3);
 		Run("frames 530");
-		Assert.Equal(1, Player.statue);
+		Assert.Equal(1, Player.state);
 		Run("frames 15");
-		Assert.Equal(0, Player.statue);
+		Assert.Equal(0, Player.state);
 	}
 
 	[Fact]
