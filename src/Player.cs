@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Player : MonoBehaviour {
         public static Vector3 Pos;
-	public static float x;
+	public static float barWidth;
 	/// <summary>
 	/// Static so gift, cloud and drop scripts read it without references; reset here on every scene
 	/// start.
@@ -11,7 +11,7 @@ public class Player : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GetScore.score = 0;
-		x=0;
+		barWidth=0;
 		state = 0;
 	}
 	

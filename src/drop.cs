@@ -63,9 +63,9 @@ public class drop : MonoBehaviour {
               score++;
 			  MusicManager.Instance.playgiftinmusic();
               Destroy(other.gameObject);
-              // Player.x accumulates the fill width and is assigned inline; it resets only in
+              // Player.barWidth accumulates the fill width and is assigned inline; it resets only in
               // Player.Start.
-              Clip.gameObject.GetComponent<tk2dClippedSprite>().ClipRect=new Rect(0,0,Player.x=Player.x+0.02f ,1f);
+              Clip.gameObject.GetComponent<tk2dClippedSprite>().ClipRect=new Rect(0,0,Player.barWidth=Player.barWidth+0.02f ,1f);
               Eat.gameObject.GetComponent<tk2dSpriteAnimator>().Play();
               temp1 = Instantiate(Spurting)as GameObject ;
               temp1.gameObject.transform.position = Eat.gameObject.transform.position;
@@ -79,7 +79,7 @@ public class drop : MonoBehaviour {
             score=score+10;
 			MusicManager.Instance.playgiftinmusic();
             Destroy(other.gameObject);
-            Clip.gameObject.GetComponent<tk2dClippedSprite>().ClipRect=new Rect(0,0,Player.x=Player.x+0.05f ,1f);
+            Clip.gameObject.GetComponent<tk2dClippedSprite>().ClipRect=new Rect(0,0,Player.barWidth=Player.barWidth+0.05f ,1f);
             Eat.gameObject.GetComponent<tk2dSpriteAnimator>().Play();
             temp1 = Instantiate(Spurting)as GameObject ;
             temp1.gameObject.transform.position = Eat.gameObject.transform.position;
