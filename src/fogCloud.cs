@@ -3,24 +3,24 @@ using UnityEngine;
 public class fogCloud : MonoBehaviour {
     public GameObject Fog;
     GameObject temp;
-    bool ishave;
+    bool hasFog;
     GameObject temp1;
     public GameObject Guide;
         
 	// Use this for initialization
 	void Start () {
 	
-		// ishave guards so one cloud only spawns one fog.
-		ishave = false;
+		// hasFog guards so one cloud only spawns one fog.
+		hasFog = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
-		if(ishave){
+		if(hasFog){
 		  // Twenty units behind the camera, fog and this cloud are destroyed together.
 		  if(temp.gameObject.transform.position.x-CameraMove.cameraPos.x <= -20f){
-			ishave = false;
+			hasFog = false;
 			Destroy(temp.gameObject);
 			Destroy(gameObject);
 			}
@@ -37,9 +37,9 @@ public class fogCloud : MonoBehaviour {
     }
     void OnTriggerEnter(Collider other) {
 		
-		if (other.gameObject.tag.Equals("Player") && !ishave && CameraMove.state == 0) {
+		if (other.gameObject.tag.Equals("Player") && !hasFog && CameraMove.state == 0) {
             
-            ishave = true;
+            hasFog = true;
             temp=Instantiate(Fog) as GameObject;
             // Fog starts twenty units ahead, past the guide's fifteen-unit limit, so the guide
             // shows first.
