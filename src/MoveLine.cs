@@ -63,7 +63,6 @@ public class MoveLine : MonoBehaviour {
 		float y = y1 * (x - x2) * (x - x3) / ((x1 - x2) * (x1 - x3))
 						+ y2 * (x - x1) * (x - x3) / ((x2 - x1) * (x2 - x3))
 							+ y3 * (x - x1) * (x - x2) / ((x3 - x1) * (x3 - x2));
-		Vector3 result = new Vector3 (x, y, z);
-		return result;
+		return new Vector3 (x, y, z);
 				}
 }

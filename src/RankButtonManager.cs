@@ -43,11 +43,11 @@ public class RankButtonManager : MonoBehaviour {
 	/// </summary>
 	void OnGUI(){
 	if (ison) {
-						over.gameObject.transform.FindChild ("No1name").GetComponent<tk2dTextMesh> ().text = name1.ToString();
+						over.gameObject.transform.FindChild ("No1name").GetComponent<tk2dTextMesh> ().text = name1;
 						over.gameObject.transform.FindChild ("No1score").GetComponent<tk2dTextMesh> ().text = score1.ToString();
-						over.gameObject.transform.FindChild ("No2name").GetComponent<tk2dTextMesh> ().text = name2.ToString();
+						over.gameObject.transform.FindChild ("No2name").GetComponent<tk2dTextMesh> ().text = name2;
 						over.gameObject.transform.FindChild ("No2score").GetComponent<tk2dTextMesh> ().text = score2.ToString();
-						over.gameObject.transform.FindChild ("No3name").GetComponent<tk2dTextMesh> ().text = name3.ToString();
+						over.gameObject.transform.FindChild ("No3name").GetComponent<tk2dTextMesh> ().text = name3;
 						over.gameObject.transform.FindChild ("No3score").GetComponent<tk2dTextMesh> ().text = score3.ToString();
 						// Beating third place offers the name entry until nameIsCommit is set
 						// elsewhere.
