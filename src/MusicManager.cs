@@ -25,7 +25,7 @@ public class MusicManager : MonoBehaviour {
 		// Eight sources, one per sound, so effects never cut each other off; index 1 is the
 		// looping music track.
 		myaudio = new AudioSource[8];
-		for (int i=0; i < 8; i++) {
+		for (int i=0; i < myaudio.Length; i++) {
 						this.gameObject.AddComponent<AudioSource>();
 						// AddComponent appends, so index i picks the source just added.
 						myaudio[i] = this.gameObject.GetComponents<AudioSource>()[i];

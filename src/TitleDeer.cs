@@ -15,7 +15,7 @@ public class TitleDeer : MonoBehaviour {
         {
             // Once x reaches 1 the scale is pinned at 1 every frame, overriding the growth line
             // just above.
-            gameObject.GetComponent<tk2dSprite>().scale=new Vector3(1,1,1);
+            gameObject.GetComponent<tk2dSprite>().scale=Vector3.one;
         }
 	}
 }

@@ -37,7 +37,7 @@ public class move : MonoBehaviour {
 				// While state stays 1, a new wait coroutine starts every frame; the first to
 				// finish resets state to 0.
 				ice.gameObject.SetActive(true);  StartCoroutine("wait"); }
-			Player.gameObject.transform.rotation = new Quaternion(0, 0, 0, 1);
+			Player.gameObject.transform.rotation = Quaternion.identity;
 			if (Input.GetKey(KeyCode.W)&&canMove)
 			{
 					if(state==0||state==1){
