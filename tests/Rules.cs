@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules, branches and harmless mistakes that the jobs rest on.</summary>
+/// <summary>The rules, branches and harmless mistakes that the features rest on.</summary>
 public class Rules : Play {
 	[Theory]
 	[InlineData(false, 60)]

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of the game, as listed in the design notes.</summary>
-public class Jobs : Play {
+/// <summary>One test for each thing the game does, from the menu's start to the ranking.</summary>
+public class Features : Play {
 	[Fact]
 	public void StartButtonThrowsThePlayerIntoTheGame () {
 		Load("menu");
