@@ -3,9 +3,9 @@ using System.Collections;
 
 public class move : MonoBehaviour {
 
-	private float speed1;
-	private float speed2;
-	private float speed3;
+	private float liftSpeed;
+	private float sinkSpeed;
+	private float iceSinkSpeed;
 	public static int state;
 	public static bool isfailed;
 	public GameObject Player;
@@ -13,9 +13,9 @@ public class move : MonoBehaviour {
 	private bool canMove;
 	public static bool isclick;
 	void Start () {
-		speed1 = 5.0f;
-		speed2 = 3.0f;
-		speed3 = 4.5f;
+		liftSpeed = 5.0f;
+		sinkSpeed = 3.0f;
+		iceSinkSpeed = 4.5f;
 		// -1 matches neither flying branch below, so nothing moves until a cloud or other code
 		// sets a state.
 		state = -1;
@@ -31,9 +31,9 @@ public class move : MonoBehaviour {
 		if(Player&&isclick&&CameraMove.state==0)
 		{
 			if(state==0){
-				Player.gameObject.transform.Translate(Vector3.down * Time.deltaTime * speed2);}
+				Player.gameObject.transform.Translate(Vector3.down * Time.deltaTime * sinkSpeed);}
 			if(state==1){
-				Player.gameObject.transform.Translate(Vector3.down * Time.deltaTime * speed3);
+				Player.gameObject.transform.Translate(Vector3.down * Time.deltaTime * iceSinkSpeed);
 				// While state stays 1, a new wait coroutine starts every frame; the first to
 				// finish resets state to 0.
 				ice.gameObject.SetActive(true);  StartCoroutine("wait"); }
@@ -41,13 +41,13 @@ public class move : MonoBehaviour {
 			if (Input.GetKey(KeyCode.W)&&canMove)
 			{
 					if(state==0||state==1){
-						Player.gameObject.transform.Translate(Vector3.up * Time.deltaTime * speed1);
+						Player.gameObject.transform.Translate(Vector3.up * Time.deltaTime * liftSpeed);
 					}
 			}
 			if(Input.GetMouseButton(0)&&canMove)
 			{
 				if(state==0||state==1){
-					Player.gameObject.transform.Translate(Vector3.up * Time.deltaTime * speed1);
+					Player.gameObject.transform.Translate(Vector3.up * Time.deltaTime * liftSpeed);
 				}
 			}
 
