@@ -16,7 +16,7 @@ public class tk2dSlicedSprite : MonoBehaviour {
 }
 
 public class tk2dSprite : MonoBehaviour {
-	public Vector3 scale = new Vector3(1, 1, 1);
+	public Vector3 scale = Vector3.one;
 }
 
 public class tk2dClippedSprite : MonoBehaviour {
